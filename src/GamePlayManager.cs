@@ -518,7 +518,7 @@ public class GamePlayManager : MonoBehaviour
 				messageDisplayObject.SetActive(false);
 			}
 
-			// Every go signal starts another of these loops by name.
+			// Started by name, so a station can stop the loop before its go signal starts it again.
 			StartCoroutine("waitForOverSpeed");
 		}
 		
@@ -599,6 +599,7 @@ public class GamePlayManager : MonoBehaviour
 	public IEnumerator newStationStopSign()
 	{
 		StopCoroutine("waitForStartTimer");
+		StopCoroutine("waitForOverSpeed");
 		if (signalImg_BG_OBJ != null)
 		{
 			signalImg_BG_OBJ.SetActive(true);
