@@ -236,8 +236,10 @@ public class JobTests
 		Assert.Equal(3, GameManager.getStarCalculate(0));
 		Assert.Equal(1000, Play.Pref("TOTAL_XP"));
 		Assert.Equal(1, GameManager.getLevelUnlocked());
+		Assert.True(Play.Obj("DoubleXP").transform.localScale.x > 1f);
 		Play.Do("click DoubleXP");
 		Assert.Equal(2000, Play.Pref("TOTAL_XP"));
+		Assert.False(Play.Obj("DoubleXP").GetComponent<Scalling>().enabled);
 		Assert.Equal("DoubleXP is locked\n", Commands.Run("click DoubleXP"));
 		Assert.Equal(2000, Play.Pref("TOTAL_XP"));
 	}

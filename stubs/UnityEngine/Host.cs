@@ -15,6 +15,7 @@ namespace UnityEngine
 		public static string openedURL;
 		public static bool quit;
 		internal static readonly List<Coroutine> routines = new List<Coroutine>();
+		// An Invoke is kept as a routine with no body: the method name is called when it is due.
 		internal static readonly List<Coroutine> invokes = new List<Coroutine>();
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
