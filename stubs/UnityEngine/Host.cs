@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine, not the engine: frames, scenes, time, input and saved settings.
 // Host is what the example uses to play the engine's part; the scripts never call it.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
