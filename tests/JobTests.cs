@@ -227,7 +227,7 @@ public class JobTests
 	{
 		Play.Open();
 		Play.Drive();
-		Play.Do("enter Station", "wait 11", "enter Station", "wait 11");
+		Play.Finish();
 		string done = Play.Show();
 		Assert.Contains("star3", done);
 		Assert.Contains("levelStars [stars3]", done);
@@ -308,7 +308,8 @@ public class JobTests
 
 		Play.Open();
 		Play.Drive();
-		Play.Do("enter Station", "wait 11", "enter Station", "wait 11", "click nextBtn", "wait 0.1");
+		Play.Finish();
+		Play.Do("click nextBtn", "wait 0.1");
 		string home = Play.Show();
 		Assert.Contains("scene: HomeScene", home);
 		Assert.Contains("route: Ahmedabad - Baroda", home);
@@ -317,7 +318,8 @@ public class JobTests
 
 		Play.Open();
 		Play.Drive();
-		Play.Do("enter Station", "wait 11", "enter Station", "wait 11", "click upgradeBtn", "wait 0.1");
+		Play.Finish();
+		Play.Do("click upgradeBtn", "wait 0.1");
 		Assert.Contains("upgradeTitle", Play.Show());
 	}
 
@@ -367,7 +369,7 @@ public class JobTests
 		Assert.Contains("distance: 500 MTR", Play.Show());
 		Play.Do("enter MinSpeed");
 		Assert.Contains("speed: 0 (red)", Play.Show());
-		Play.Do("enter Station", "wait 11", "enter Station", "wait 11");
+		Play.Finish();
 		Assert.Contains("levelXP: 1000", Play.Show());
 	}
 

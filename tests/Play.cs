@@ -40,6 +40,12 @@ static class Play
 		Do("wait 8");
 	}
 
+	// Both stations of the journey, up to the level complete dialog.
+	public static void Finish()
+	{
+		Do("enter Station", "wait 11", "enter Station", "wait 11");
+	}
+
 	public static GameObject Obj(string name) { return Host.objects.Find(o => o.name == name); }
 
 	public static int Pref(string key) { return PlayerPrefs.GetInt(key); }

@@ -8,9 +8,8 @@ public class RuleTests
 	static void Complete(int level, int accuracy)
 	{
 		Play.Drive(level);
-		Play.Do("enter Station", "wait 11", "enter Station");
 		GameManager.accuracy = accuracy;
-		Play.Do("wait 11");
+		Play.Finish();
 	}
 
 	[Fact]
