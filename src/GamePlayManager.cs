@@ -76,6 +76,8 @@ public class GamePlayManager : MonoBehaviour
 
 		GameManager.Lvl_XP = 0;
 
+		GameManager.failReason = null;
+
 		lightHandling();
 
 		//Converting time to minute and second format

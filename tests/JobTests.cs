@@ -254,9 +254,7 @@ public class JobTests
 		Assert.Contains("gameOverText", missed);
 		Assert.Contains("reason: Signal Missed", missed);
 
-		Play.Open();
-		Play.Drive();
-		Play.Do("enter Accident");
+		Play.Do("click retryBtn", "wait 12", "enter Accident");
 		string blast = Play.Show();
 		Assert.Contains("blast(Clone) [blast]", blast);
 		Assert.Contains("playing: trainBlast", blast);
@@ -265,6 +263,7 @@ public class JobTests
 		string over = Play.Show();
 		Assert.Contains("gameOverText", over);
 		Assert.DoesNotContain("blast(Clone)", over);
+		Assert.DoesNotContain("Signal Missed", over);
 	}
 
 	[Fact]
