@@ -20,8 +20,15 @@ public static class Commands
 	{
 		Open();
 		Console.WriteLine("Commands: click, press, release, slide, drag, key, enter, wait, show");
-		for (string line = Console.ReadLine(); line != null; line = Console.ReadLine())
+		// As the engine closes the application, the example ends once the game has quit.
+		while (!Host.quit)
+		{
+			string line = Console.ReadLine();
+			if (line == null)
+				return;
 			Console.Write(Run(line));
+		}
+		Console.WriteLine("quit");
 	}
 
 	// A shown object comes first; a hidden one is still named, so that the user hears why.
@@ -45,6 +52,8 @@ public static class Commands
 		if (words.Length < 2)
 			return "unknown command: " + line + "\n";
 		GameObject target = Named(words[1]);
+		if (words[0] == "show" && words.Length == 2 && target != null)
+			return Show(target);
 		KeyCode key;
 		if (words[0] == "key" && Enum.TryParse(words[1], out key))
 			Host.Hold(key);
@@ -87,6 +96,33 @@ public static class Commands
 		else
 			return "unknown command: " + string.Join(" ", words);
 		return null;
+	}
+
+	// Rounded to a tenth, with no "-0".
+	static double Round(float f) { return Math.Round(f, 1) + 0.0; }
+
+	static string Xyz(Vector3 v)
+	{
+		return string.Format(CultureInfo.InvariantCulture, "({0:0.#}, {1:0.#}, {2:0.#})", Round(v.x), Round(v.y), Round(v.z));
+	}
+
+	// One object as the engine would draw it: where it stands, and how it looks where it has the parts.
+	static string Show(GameObject o)
+	{
+		Transform t = o.transform;
+		Animation animation = o.GetComponent<Animation>();
+		Renderer renderer = o.GetComponent<Renderer>();
+		Halo halo = o.GetComponent<Halo>();
+		StringBuilder s = new StringBuilder(o.name + ": " + (o.activeInHierarchy ? "shown" : "hidden") + ", position " + Xyz(t.position) + ", rotation " + Xyz(t.eulerAngles) + ", scale " + Xyz(t.localScale));
+		if (animation != null)
+			s.Append(", animation: " + animation.playing);
+		if (renderer != null)
+			s.Append(", materials: " + string.Join(" ", Array.ConvertAll(renderer.materials, m => m.name)));
+		if (halo != null)
+			s.Append(", halo " + (halo.enabled ? "on" : "off"));
+		if (o.GetComponent<Sky_Rotation>() != null)
+			s.Append(", skybox _Rotation " + RenderSettings.skybox.GetFloat("_Rotation").ToString("0.#", CultureInfo.InvariantCulture));
+		return s.Append('\n').ToString();
 	}
 
 	// What is on screen: texts, pictures, the cameras that film, the sounds that play.

@@ -19,7 +19,10 @@ public static class Scenes
 		Host.Scene("HomeScene", Home);
 		Host.Scene("Loading", Loading);
 		for (int i = 0; i < 10; i++)
-			Host.Scene("level" + i, Level);
+		{
+			int level = i;
+			Host.Scene("level" + i, () => Level(level));
+		}
 	}
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true)
@@ -112,6 +115,7 @@ public static class Scenes
 		sm.Not_Enough_XP_Sound = Src("notEnough", sound);
 		sm.LVL_Complete = Src("levelComplete", sound);
 		sm.Rain_Sound = Src("rain", sound);
+		sm.Rain_Sound.loop = true;
 		sm.LVL_Require_XP_Canvas = Obj("XPOffer", sound, false);
 		Txt("offerText", sm.LVL_Require_XP_Canvas, "Open this level for 100 XP");
 		Btn("claimBtn", sm.LVL_Require_XP_Canvas, () => Sound_Manager.instance.BT_XP_Require_Claim());
@@ -124,7 +128,9 @@ public static class Scenes
 	{
 		Cam("Main Camera", true);
 		GameObject music = Obj("Music");
-		music.AddComponent<AudioSource>().clip = new AudioClip("menuMusic");
+		AudioSource menuMusic = music.AddComponent<AudioSource>();
+		menuMusic.clip = new AudioClip("menuMusic");
+		menuMusic.loop = true;
 		music.AddComponent<MusicPlayer>().totalMusic = new AudioClip[] { new AudioClip("menuMusic"), new AudioClip("loadingMusic") };
 		Sound();
 
@@ -186,8 +192,11 @@ public static class Scenes
 		ls.Load_Img = new GameObject[] { Img("dot1", ui).gameObject, Img("dot2", ui).gameObject, Img("dot3", ui).gameObject };
 	}
 
-	static void Level()
+	// Level n holds the timer and the stations of the route that the game has set for it.
+	static void Level(int n)
 	{
+		string[] time = GameManager.totalTimeDisplay.Split(':');
+		int stations = GameManager.totalStartion;
 		GameObject train = Obj("Train");
 		train.AddComponent<Collider>();
 		train.AddComponent<Renderer>().materials = new Material[] { new Material("body"), new Material("livery") };
@@ -198,7 +207,9 @@ public static class Scenes
 		GameObject gfObj = Obj("GeneralFunctions");
 		GeneralFunctions gf = gfObj.AddComponent<GeneralFunctions>();
 		GamePlayManager gpm = Obj("GamePlayManager").AddComponent<GamePlayManager>();
-		gpm.cameraObject = new Camera[] { Cam("StationCam0"), Cam("StationCam1"), Cam("StationCam2") };
+		gpm.cameraObject = new Camera[stations + 1];
+		for (int i = 0; i <= stations; i++)
+			gpm.cameraObject[i] = Cam("StationCam" + i);
 		gpm.signalSprite = Sprites("signal_red", "signal_yellow", "signal_green");
 		gpm.speedUpSlider = Obj("speedSlider", hud).AddComponent<Slider>();
 		gpm.speedUpSlider.maxValue = 10;
@@ -218,7 +229,7 @@ public static class Scenes
 		gpm.cylenderObject.transform.position = new Vector3(0, 0, 900);
 		gpm.leftHandObject = Img("leftHand", hud, false).gameObject;
 		gpm.rightHandObject = Img("rightHand", hud, false).gameObject;
-		gpm.timer = 270;
+		gpm.timer = int.Parse(time[0]) * 60 + int.Parse(time[1]);
 		gpm.signalImg_BG_OBJ = Obj("signalBG", hud, false);
 		gpm.signalImg = Img("signal", gpm.signalImg_BG_OBJ);
 		gpm.signalImg.enabled = false;
@@ -251,7 +262,8 @@ public static class Scenes
 		gf.levelCompleteStar = Sprites("stars0", "stars1", "stars2", "stars3");
 		dialog.BT_DoubleXP = Btn("DoubleXP", complete, () => { dialog.BT_Double_XP(); dialog.BT_Double_XP_Completed(); });
 		dialog.BT_DoubleXP.gameObject.AddComponent<Scalling>();
-		Act("nextBtn", complete, gf);
+		if (n < 9)
+			Act("nextBtn", complete, gf);
 		Act("homeBtn", complete, gf);
 		Act("upgradeBtn", complete, gf);
 		GameObject pause = Obj("Pause", hud, false);
@@ -279,9 +291,12 @@ public static class Scenes
 		Press(lever.gameObject, lever.Point_Down, lever.Point_UP);
 
 		Station_Distance_Count distance = Obj("StationDistance").AddComponent<Station_Distance_Count>();
-		distance.Station = new Transform[] { Obj("Platform1").transform, Obj("Platform2").transform };
-		distance.Station[0].position = new Vector3(0, 0, 500);
-		distance.Station[1].position = new Vector3(0, 0, 1200);
+		distance.Station = new Transform[stations];
+		for (int i = 0; i < stations; i++)
+		{
+			distance.Station[i] = Obj("Platform" + (i + 1)).transform;
+			distance.Station[i].position = new Vector3(0, 0, 500 + 700 * i);
+		}
 		distance.Train = train.transform;
 		distance.Distance_TXT = Txt("distance", hud);
 		distance.LVL_XP_TXT = Txt("levelXP", hud);

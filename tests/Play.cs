@@ -40,10 +40,11 @@ static class Play
 		Do("wait 8");
 	}
 
-	// Both stations of the journey, up to the level complete dialog.
+	// Every station of the level's route, up to the level complete dialog.
 	public static void Finish()
 	{
-		Do("enter Station", "wait 11", "enter Station", "wait 11");
+		for (int i = 0; i < GameManager.totalStartion; i++)
+			Do("enter Station", "wait 10.5");
 	}
 
 	public static GameObject Obj(string name) { return Host.objects.Find(o => o.name == name); }

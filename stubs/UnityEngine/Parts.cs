@@ -25,21 +25,42 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
+		// Placeholder clips last a second.
+		public float length = 1f;
+
 		public AudioClip(string name) { this.name = name; }
 	}
 
-	// A sound plays until it is stopped or paused.
+	// A sound that does not loop ends after its clip's length, counted in frames, so a pause of the
+	// game's time does not hold it; a paused source holds its place.
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
+		public bool loop;
 		bool playing, paused;
+		double startedAt, pausedAt;
 
-		public bool isPlaying { get { return playing && !paused; } }
+		static double Now { get { return Host.frame * Host.frameTime; } }
 
-		public void Play() { playing = true; paused = false; }
+		public bool isPlaying { get { return playing && !paused && (loop || Now - startedAt < clip.length); } }
+
+		public void Play() { playing = true; paused = false; startedAt = Now; }
 		public void Stop() { playing = false; paused = false; }
-		public void Pause() { paused = playing; }
-		public void UnPause() { paused = false; }
+		public void Pause()
+		{
+			if (isPlaying)
+			{
+				paused = true;
+				pausedAt = Now;
+			}
+		}
+
+		public void UnPause()
+		{
+			if (paused)
+				startedAt += Now - pausedAt;
+			paused = false;
+		}
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Host.oneShots.Add(clip.name); }
 	}
