@@ -98,14 +98,6 @@ public static class Commands
 		return null;
 	}
 
-	// Rounded to a tenth, with no "-0".
-	static double Round(float f) { return Math.Round(f, 1) + 0.0; }
-
-	static string Xyz(Vector3 v)
-	{
-		return string.Format(CultureInfo.InvariantCulture, "({0:0.#}, {1:0.#}, {2:0.#})", Round(v.x), Round(v.y), Round(v.z));
-	}
-
 	// One object as the engine would draw it: where it stands, and how it looks where it has the parts.
 	static string Show(GameObject o)
 	{
@@ -113,7 +105,7 @@ public static class Commands
 		Animation animation = o.GetComponent<Animation>();
 		Renderer renderer = o.GetComponent<Renderer>();
 		Halo halo = o.GetComponent<Halo>();
-		StringBuilder s = new StringBuilder(o.name + ": " + (o.activeInHierarchy ? "shown" : "hidden") + ", position " + Xyz(t.position) + ", rotation " + Xyz(t.eulerAngles) + ", scale " + Xyz(t.localScale));
+		StringBuilder s = new StringBuilder(o.name + ": " + (o.activeInHierarchy ? "shown" : "hidden") + ", position " + t.position + ", rotation " + t.eulerAngles + ", scale " + t.localScale);
 		if (animation != null)
 			s.Append(", animation: " + animation.playing);
 		if (renderer != null)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, not the engine: vectors, rotations, colours and the maths helpers
 // that the scripts call.
 using System;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -15,8 +16,6 @@ namespace UnityEngine
 			t = Mathf.Clamp(t, 0f, 1f);
 			return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
 		}
-
-		public override string ToString() { return "(" + x + ", " + y + ")"; }
 	}
 
 	public struct Vector3
@@ -43,7 +42,11 @@ namespace UnityEngine
 			return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
 		}
 
-		public override string ToString() { return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")"; }
+		// Each part to a tenth, with no "-0".
+		public override string ToString()
+		{
+			return string.Format(CultureInfo.InvariantCulture, "({0:0.#}, {1:0.#}, {2:0.#})", Math.Round(x, 1) + 0.0, Math.Round(y, 1) + 0.0, Math.Round(z, 1) + 0.0);
+		}
 	}
 
 	public struct Quaternion
