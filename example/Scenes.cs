@@ -119,6 +119,7 @@ public static class Scenes
 		sm.LVL_Require_XP_Canvas = Obj("XPOffer", sound, false);
 		Txt("offerText", sm.LVL_Require_XP_Canvas, "Open this level for 100 XP");
 		Btn("claimBtn", sm.LVL_Require_XP_Canvas, () => Sound_Manager.instance.BT_XP_Require_Claim());
+		Btn("closeBtn", sm.LVL_Require_XP_Canvas, () => Sound_Manager.instance.LVL_Require_XP_Canvas.SetActive(false));
 		sm.Not_Enough_Can = Obj("NotEnoughXP", sound, false);
 		Txt("notEnoughText", sm.Not_Enough_Can, "Not enough XP");
 		Btn("freeBtn", sm.Not_Enough_Can, () => { Sound_Manager.instance.BT_FreeXP(); Sound_Manager.instance.FreeCoin_Disable(); });
@@ -140,6 +141,7 @@ public static class Scenes
 		GameObject menu = Obj("MainMenu", canvas);
 		GameObject upgradeScreen = Obj("UpgradeScreen", canvas, false);
 		Txt("upgradeTitle", upgradeScreen, "Upgrade your train");
+		Btn("backBtn", upgradeScreen, () => { upgradeScreen.SetActive(false); menu.SetActive(true); });
 		GameObject panel = Obj("LevelPanel", canvas, false);
 		gf.popupBG = new GameObject[] { menu, upgradeScreen, panel, Obj("Popup3", canvas, false), Obj("Popup4", canvas, false), Exit(gf, canvas) };
 		gf.changeSoundButtons = Sprites("soundOn", "soundOff", "musicOn", "musicOff");
@@ -147,6 +149,7 @@ public static class Scenes
 		gf.soundButton = Btn("soundBtn", menu, () => gf.soundOnOff()).gameObject;
 		gf.musicButton = Btn("musicBtn", menu, () => gf.musicOnOff()).gameObject;
 		Btn("levelsBtn", menu, () => { menu.SetActive(false); panel.SetActive(true); });
+		Btn("backBtn", panel, () => { panel.SetActive(false); menu.SetActive(true); });
 		Act("rateUsBtn", menu, gf);
 		Act("shareBtn", menu, gf);
 		Act("exitBtn", menu, gf);
