@@ -44,12 +44,12 @@ public class RCC_CameraOrbit : MonoBehaviour {
 	
 	/// <summary>
 	/// Copies the current rotation into x and y so the next PlayerRotation carries on from where
-	/// the camera points.
+	/// the camera points. Pitch reads 0..360, so an upward tilt such as 350 is taken as -10.
 	/// </summary>
 	public void Last_Rotation(){
 		Vector3 angles=transform.eulerAngles;
 		x = angles.y;
-		y=angles.x;
+		y = angles.x > 180 ? angles.x - 360 : angles.x;
 	}
     /// <summary>
     /// Horizontal input turns three times faster than vertical. Vertical is subtracted, so positive

@@ -109,9 +109,7 @@ public class Sound_Manager : MonoBehaviour {
 		}
 	}
 	public void Rain_Sound_Stop () {
-		if (PlayerPrefs.GetInt ("SoundOnOff") == 0) {
-			Rain_Sound.Stop ();
-		}
+		Rain_Sound.Stop ();
 	}
 	public void BT_GetReward_Sound () {
 		if (PlayerPrefs.GetInt ("SoundOnOff") == 0) {

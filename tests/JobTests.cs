@@ -405,5 +405,8 @@ public class JobTests
 		Vector3 before = Play.Obj("OrbitCam").transform.position;
 		Play.Do("drag OrbitCam 10 5");
 		Assert.NotEqual(before.x, Play.Obj("OrbitCam").transform.position.x);
+		Play.Obj("OrbitCam").GetComponent<RCC_CameraOrbit>().Last_Rotation();
+		Play.Do("drag OrbitCam 0 0");
+		Assert.Equal(355f, Play.Obj("OrbitCam").transform.eulerAngles.x, 0.1f);
 	}
 }
