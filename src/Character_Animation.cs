@@ -94,8 +94,7 @@ public class Character_Animation : MonoBehaviour {
     /// </summary>
     IEnumerator waitFor_Walk () {
 
-            int RR = Random.Range(7, 11);
-            yield return new WaitForSeconds(RR);
+            yield return new WaitForSeconds(Random.Range(7, 11));
 
             if (isForward == true)
             {

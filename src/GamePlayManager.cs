@@ -374,7 +374,7 @@ public class GamePlayManager : MonoBehaviour
 		if (GameManager.speed < maxSpeed && GameManager.isGameOver == false)
 		{
 			//increasing the value by one
-			speedLabel.text = (GameManager.speed = ++GameManager.speed).ToString();
+			speedLabel.text = (++GameManager.speed).ToString();
 			if (GameManager.speed > GameManager.speedLimit || GameManager.speed < GameManager.speedLimit_Min)
 			{
 				speedLabel.color = new Color(1f, 0.1411f, 0.000f);
@@ -389,7 +389,7 @@ public class GamePlayManager : MonoBehaviour
 		else if (GameManager.speed > maxSpeed && GameManager.isGameOver == false)
 		{
 			//decreasing the value by one
-			speedLabel.text = (GameManager.speed = --GameManager.speed).ToString();
+			speedLabel.text = (--GameManager.speed).ToString();
 			if (GameManager.speed > GameManager.speedLimit || GameManager.speed < GameManager.speedLimit_Min)
 			{
 				speedLabel.color = new Color(1f, 0.1411f, 0.000f);

@@ -75,7 +75,7 @@ public class GeneralFunctions : MonoBehaviour {
         isThirdRight=false;
         isFourthRight = false;
 		// Keeps the screen awake during long journeys, where touch input may be rare.
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		onOffMusicSound();
 
         // A one-shot flag written just before the scene reloads; it is cleared at once so the
@@ -581,10 +581,7 @@ public class GeneralFunctions : MonoBehaviour {
 	/// </summary>
 	public void levelCompleted () {
 
-		int LVL_No;
-	
-		LVL_No = GameManager.levelNo;
-		string ss = "LVL_" + LVL_No + "_NeedStar";
+		string ss = "LVL_" + GameManager.levelNo + "_NeedStar";
 		
 		if (PlayerPrefs.GetInt("ALL_LVL_STAR") >= PlayerPrefs.GetInt(ss))
 		{

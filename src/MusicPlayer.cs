@@ -13,7 +13,6 @@ public class MusicPlayer : MonoBehaviour {
 
 		instance = this;
 
-		audio = new AudioSource();
 		audio = gameObject.GetComponent<AudioSource> ();
 
         audio.Play();

@@ -26,7 +26,6 @@ public class RCC_CameraOrbit : MonoBehaviour {
     void Start()
     {
 
-		Vector3 angles=transform.eulerAngles;
 		// Starts 25 degrees round. y starts at 0 and is clamped to the pitch limits.
 		x = -25;
 

@@ -20,8 +20,7 @@ public class Texture_Change : MonoBehaviour {
 
 		if(Extra_Engine == true){
 			// Extra engines pick 1–3 at random, since the max is left out.
-			int j = Random.Range(1,4);
-			index =j;
+			index = Random.Range(1,4);
 		}
 
 		// materials returns a copy of the array, so it has to be assigned back for the change to
