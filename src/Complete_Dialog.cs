@@ -61,11 +61,11 @@ public class Complete_Dialog : MonoBehaviour {
     }
     public void BT_Double_XP()
     {
-        GameObject SoundClip = GameObject.Find("SOUND");
+        GameObject SOUND = GameObject.Find("SOUND");
 
-        if (SoundClip)
+        if (SOUND)
         {
-            SoundClip.GetComponent<Sound_Manager>().BT_CLICK_Sound();
+            SOUND.GetComponent<Sound_Manager>().BT_CLICK_Sound();
         }
     }
 

@@ -713,22 +713,22 @@ public class GamePlayManager : MonoBehaviour
 		}
 	}
 
-	//ai train start according to isFlag
-	//if isFlag = 1 > AI train start
-	//if isFlag = 2 > AI train stopped
-	//if isFlag = 3 > signal on for user train
-	public void aiTrainTravels(int isFlag)
+	//ai train start according to aiEvent
+	//if aiEvent = 1 > AI train start
+	//if aiEvent = 2 > AI train stopped
+	//if aiEvent = 3 > signal on for user train
+	public void aiTrainTravels(int aiEvent)
 	{
-		if (isFlag == 1)
+		if (aiEvent == 1)
 		{
 			totalAITrain[aiIndex].GetComponent<AITrainScript>().isAITrainStart = true;
 		}
-		else if (isFlag == 2)
+		else if (aiEvent == 2)
 		{
 			totalAITrain[aiIndex].GetComponent<AITrainScript>().isAITrainStart = false;
 			aiIndex++;
 		}
-		else if (isFlag == 3)
+		else if (aiEvent == 3)
 		{
 			totalAITrain[aiIndex].GetComponent<AITrainScript>().signalOnForUserTrain();
 			StartCoroutine("waitFor_Delay_Signal_On");

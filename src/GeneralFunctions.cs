@@ -132,13 +132,13 @@ public class GeneralFunctions : MonoBehaviour {
     /// true quits the application; false closes the exit popup. Either way the back key is armed
     /// again.
     /// </summary>
-    public void gameExit(bool isFlag)
+    public void gameExit(bool isQuit)
     {
-        if (isFlag == true)
+        if (isQuit == true)
         {
           Application.Quit();
         }
-        else if (isFlag == false)
+        else if (isQuit == false)
         {
             popupBG[5].SetActive(false);
         }
@@ -581,9 +581,9 @@ public class GeneralFunctions : MonoBehaviour {
 	/// </summary>
 	public void levelCompleted () {
 
-		string ss = "LVL_" + GameManager.levelNo + "_NeedStar";
+		string needStarKey = "LVL_" + GameManager.levelNo + "_NeedStar";
 		
-		if (PlayerPrefs.GetInt("ALL_LVL_STAR") >= PlayerPrefs.GetInt(ss))
+		if (PlayerPrefs.GetInt("ALL_LVL_STAR") >= PlayerPrefs.GetInt(needStarKey))
 		{
 			if (GameManager.levelNo >= GameManager.getLevelUnlocked() && GameManager.getLevelUnlocked() < 10)
 			{
@@ -600,11 +600,11 @@ public class GeneralFunctions : MonoBehaviour {
 
 		GameManager.isGameOver = true;
 		popupBG[3].SetActive (true);
-        GameObject SoundClip = GameObject.Find("SOUND");
+        GameObject SOUND = GameObject.Find("SOUND");
 
-        if(SoundClip)
+        if(SOUND)
         {
-            SoundClip.GetComponent<Sound_Manager>().LVL_Complete_Sound();
+            SOUND.GetComponent<Sound_Manager>().LVL_Complete_Sound();
         }
 	}
 

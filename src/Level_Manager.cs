@@ -56,8 +56,8 @@ public class Level_Manager : MonoBehaviour {
 		
 
 		for (int i = 0; i < NeedStar_TXT.Length; i++) {
-			string lvls = "LVL_" + i + "_NeedStar";
-			NeedStar_TXT[i].text = ""+PlayerPrefs.GetInt(lvls);
+			string needStarKey = "LVL_" + i + "_NeedStar";
+			NeedStar_TXT[i].text = ""+PlayerPrefs.GetInt(needStarKey);
 		}
 
 	}

@@ -17,11 +17,11 @@ public class MusicPlayer : MonoBehaviour {
 
         audio.Play();
 
-        GameObject SoundClip = GameObject.Find("SOUND");
+        GameObject SOUND = GameObject.Find("SOUND");
 
-        if (SoundClip)
+        if (SOUND)
         {
-            SoundClip.GetComponent<Sound_Manager>().Rain_Sound_Stop();
+            SOUND.GetComponent<Sound_Manager>().Rain_Sound_Stop();
         }
     }
 

@@ -20,8 +20,8 @@ public class RCC_CameraOrbit : MonoBehaviour {
     Transform myTransform;
     Transform cameraTransform;
 
-    float rotation1;
-    float rotation1_X;
+    float pitchStep;
+    float yawStep;
 
     void Start()
     {
@@ -56,10 +56,10 @@ public class RCC_CameraOrbit : MonoBehaviour {
     /// </summary>
     public void PlayerRotation(float horizontal, float vertical)
     {
-        rotation1 = vertical * 1f;
-        rotation1_X = horizontal * 3f;
-        x += rotation1_X;
-        y -= rotation1;
+        pitchStep = vertical * 1f;
+        yawStep = horizontal * 3f;
+        x += yawStep;
+        y -= pitchStep;
 
 
         
