@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules, branches and error paths that the jobs rest on.
+// The rules, branches and error paths that the game rests on.
 public class RuleTests
 {
 	// From the green signal to the level complete dialog, at this accuracy.

@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/PROJECT.md, played from the home screen as a user types it.
-public class JobTests
+// One test for each thing the game does, played from the home screen as a user types it.
+public class GameTests
 {
 	[Fact]
 	public void SoundAndMusicToggle()
